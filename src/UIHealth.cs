@@ -32,18 +32,16 @@ public class UIHealth : MonoBehaviour {
 			renderer.enabled = true;
 		}
 		
-		// Icon 4 is full above 87.5, half between 75 and 87.5, empty below 75.
+		// Icon 4 is full above 87.5, half above 75, else empty; a boundary takes the lower one.
 		if(Health4){
-			// Values exactly on a boundary, such as 87.5, match no branch and keep the last
-			// material.
 			if(Player.GetComponent<PlayerStats>().Health > (7.00f/8.00f)*100){
 				renderer.material = FullHealth;
 			}
-			if(Player.GetComponent<PlayerStats>().Health < (7.00f/8.00f)*100 && Player.GetComponent<PlayerStats>().Health > (6.00f/8.00f)*100f)
+			if(Player.GetComponent<PlayerStats>().Health <= (7.00f/8.00f)*100 && Player.GetComponent<PlayerStats>().Health > (6.00f/8.00f)*100f)
 			{
 				renderer.material = HalfHealth;
 			}
-			if(Player.GetComponent<PlayerStats>().Health < (6.00f/8.00f)*100){
+			if(Player.GetComponent<PlayerStats>().Health <= (6.00f/8.00f)*100){
 				renderer.material = EmptyHealth;
 			}
 		}
@@ -52,11 +50,11 @@ public class UIHealth : MonoBehaviour {
 			if(Player.GetComponent<PlayerStats>().Health > (5.00f/8.00f)*100){
 				renderer.material = FullHealth;
 			}
-			if(Player.GetComponent<PlayerStats>().Health < (5.00f/8.00f)*100 && Player.GetComponent<PlayerStats>().Health > (4.00f/8.00f)*100)
+			if(Player.GetComponent<PlayerStats>().Health <= (5.00f/8.00f)*100 && Player.GetComponent<PlayerStats>().Health > (4.00f/8.00f)*100)
 			{
 				renderer.material = HalfHealth;
 			}
-			if(Player.GetComponent<PlayerStats>().Health < (4.00f/8.00f)*100){
+			if(Player.GetComponent<PlayerStats>().Health <= (4.00f/8.00f)*100){
 				renderer.material = EmptyHealth;
 			}
 		}
@@ -64,25 +62,24 @@ public class UIHealth : MonoBehaviour {
 			if(Player.GetComponent<PlayerStats>().Health > (3.00f/8.00f)*100){
 				renderer.material = FullHealth;
 			}
-			if(Player.GetComponent<PlayerStats>().Health < (3.00f/8.00f)*100 && Player.GetComponent<PlayerStats>().Health > (2.00f/8.00f)*100)
+			if(Player.GetComponent<PlayerStats>().Health <= (3.00f/8.00f)*100 && Player.GetComponent<PlayerStats>().Health > (2.00f/8.00f)*100)
 			{
 				renderer.material = HalfHealth;
 			}
-			if(Player.GetComponent<PlayerStats>().Health < (2.00f/8.00f)*100){
+			if(Player.GetComponent<PlayerStats>().Health <= (2.00f/8.00f)*100){
 				renderer.material = EmptyHealth;
 			}
 		}
 		
-		// Icon 1 is full above 12.5 and half above 0; exactly 0 matches no branch and keeps the
-		// previous material.
+		// Icon 1 is full above 12.5, half above 0, and empty at 0.
 		if(Health1){
 			if(Player.GetComponent<PlayerStats>().Health > (1.00f/8.00f)*100){
 				renderer.material = FullHealth;
 			}
-			if(Player.GetComponent<PlayerStats>().Health < (1.00f/8.00f)*100 && Player.GetComponent<PlayerStats>().Health > 0){
+			if(Player.GetComponent<PlayerStats>().Health <= (1.00f/8.00f)*100 && Player.GetComponent<PlayerStats>().Health > 0){
 				renderer.material = HalfHealth;
 			}
-			if(Player.GetComponent<PlayerStats>().Health < 0){
+			if(Player.GetComponent<PlayerStats>().Health <= 0){
 				renderer.material = EmptyHealth;
 			}		}
 
