@@ -55,8 +55,8 @@ public static class Level
 		move.restartPoint = Room("RestartPoint", -1, 1);
 
 		// First room: sounds by the wall, a coin, a see-through wall, the tutorials and a checkpoint
-		GameObject wallSound = Make("WallSound", -6.1f, 3);
-		Box(wallSound, 0.8f, 6, true);
+		GameObject wallSound = Make("WallSound", -6.25f, 1);
+		Box(wallSound, 0.5f, 2, true);
 		wallSound.AddComponent<AudioSource>();
 		wallSound.AddComponent<wallAudioScript>().sound = Sound("WallHit");
 		GameObject breakingFloor = Make("BreakingFloor", -3, 0.25f);

@@ -52,5 +52,9 @@ public abstract class Play : IDisposable
 	protected static BoltzMovement Boltz { get { return Level.Player.GetComponent<BoltzMovement>(); } }
 	protected static UIStateHandler UI { get { return Level.UIState.GetComponent<UIStateHandler>(); } }
 
-	protected static void Place(float x, float y = 1) { Level.Player.transform.position = new Vector3(x, y, 0); }
+	protected static void Place(float x, float y = 1)
+	{
+		Level.Player.transform.position = new Vector3(x, y, 0);
+		Level.Player.rigidbody.velocity = Vector3.zero;
+	}
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureWrapMode { Repeat }
 
 	public class AudioClip : Object
 	{
