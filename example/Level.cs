@@ -10,7 +10,7 @@ public static class Level
 
 	public static void Load()
 	{
-		// Boltz: body, model with its animator, and the attack region in front of him
+		// Boltz: body, model with its animator, and the attack region that reaches either side of him
 		Player = Make("Player", 0, 1, "Player");
 		Box(Player, 1, 2);
 		Player.AddComponent<Rigidbody>();
@@ -20,8 +20,9 @@ public static class Level
 		stats.respawnPoint = Make("RespawnPoint", 0, 1).transform;
 		GameObject explosion = Prefab("Explosion");
 		explosion.AddComponent<DeleteMyself>().timeToWait = 1;
-		Player.AddComponent<BoltzAttack>().explosion = explosion.AddComponent<ParticleSystem>();
-		Player.GetComponent<BoltzAttack>().coolDown = 0.5f;
+		BoltzAttack punch = Player.AddComponent<BoltzAttack>();
+		punch.explosion = explosion.AddComponent<ParticleSystem>();
+		punch.coolDown = 0.5f;
 		Player.AddComponent<BoltzTargeting>();
 		Player.AddComponent<SpherecastPlayer>();
 		GameObject model = Make("Boltz", 0, 1, parent: Player);
@@ -89,7 +90,7 @@ public static class Level
 		EnemyState state = Enemy.AddComponent<EnemyState>();
 		state.wayPoint1 = Make("EnemyWaypoint1", 27, 1).transform;
 		state.wayPoint2 = Make("EnemyWaypoint2", 33, 1).transform;
-		state.explosion = Player.GetComponent<BoltzAttack>().explosion;
+		state.explosion = punch.explosion;
 		Enemy.AddComponent<EnemyMovement>().combatArea = combatArea;
 		EnemyAttack attack = Enemy.AddComponent<EnemyAttack>();
 		attack.explosion = state.explosion;
@@ -226,10 +227,12 @@ public static class Level
 		UI<UIPointer>("StartPointer", -120, 1050).menu1 = true;
 		UI<UIPointer>("QuitPointer", -120, 950).menu2 = true;
 		UI<LogoDisplay>("Logo", 0, 1150);
-		Clip(Make("Intro", 0, 1100), "Intro", 3).playAutomatically = false;
-		Scene("Intro").AddComponent<IntroAnimation>().UIState = UIState;
-		Show(Make("IntroImage", 0, 1100));
-		Scene("IntroImage").AddComponent<IntroFadeIn>().timeToWait = 2;
+		GameObject intro = Make("Intro", 0, 1100);
+		Clip(intro, "Intro", 3).playAutomatically = false;
+		intro.AddComponent<IntroAnimation>().UIState = UIState;
+		GameObject introImage = Make("IntroImage", 0, 1100);
+		Show(introImage);
+		introImage.AddComponent<IntroFadeIn>().timeToWait = 2;
 		GameObject music = Make("Music", 0, 1000);
 		music.AddComponent<AudioSource>();
 		PlayerSounds sounds = music.AddComponent<PlayerSounds>();
@@ -240,8 +243,9 @@ public static class Level
 		steam.AddComponent<ParticleSystem>().playOnAwake = false;
 		steam.AddComponent<particleControl>().UIState = UIState;
 		UI<UICoinIcon>("CoinIcon", -350, 1250);
-		UI<UICoinCount>("CoinCount", -320, 1250).Player = Player;
-		Scene("CoinCount").AddComponent<TextMesh>();
+		UICoinCount count = UI<UICoinCount>("CoinCount", -320, 1250);
+		count.Player = Player;
+		count.gameObject.AddComponent<TextMesh>();
 		Material full = new Material { name = "FullHealth" }, half = new Material { name = "HalfHealth" }, empty = new Material { name = "EmptyHealth" };
 		for (int i = 1; i <= 4; i++)
 		{
@@ -303,8 +307,6 @@ public static class Level
 		return o;
 	}
 
-	static GameObject Scene(string name) { return Host.Scene.Last(o => o.name == name); }
-
 	static BoxCollider Box(GameObject o, float width, float height, bool trigger = false)
 	{
 		BoxCollider box = o.AddComponent<BoxCollider>();
@@ -342,7 +344,7 @@ public static class Level
 		Box(button.gameObject, 80, 40);
 		button.gameObject.tag = "Button";
 		button.player = Player;
-		button.restartPoint = Scene("RestartPoint").transform;
+		button.restartPoint = Player.GetComponent<BoltzMovement>().restartPoint.transform;
 		return button;
 	}
 

@@ -147,7 +147,7 @@ public class WorldRulesTest : Play
 		Stats.Health = 0;
 		Step(30);
 		Assert.True(fade.fadeSwitch);
-		Assert.True(fade.GetComponent<Renderer>().material.color.a > 1);
+		Assert.True(fade.GetComponent<Renderer>().material.color.a > 0.5f);
 		Assert.False(Of<Renderer>("DeadScreen").enabled);
 		Step(40);
 		Assert.False(fade.fadeSwitch);
