@@ -70,9 +70,10 @@ namespace UnityEngine
 			foreach (Component c in Components()) c.Tick(dt);
 			foreach (Object o in destroyQueue.ToList())
 			{
-				if (o is GameObject g) { Mark(g); scene.RemoveAll(x => x.destroyed); }
+				if (o is GameObject g) Mark(g);
 				else if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
 			}
+			scene.RemoveAll(x => x.destroyed);
 			destroyQueue.Clear();
 			if (loadPending) Load();
 			Time.time += dt;
