@@ -28,11 +28,12 @@ public class PlayerStats : MonoBehaviour {
 		}
 	}
 
-	// After this frame's Updates have seen the death (FadeDeath), respawn at the last checkpoint
+	// After this frame's Updates have seen the death (FadeDeath), respawn at rest at the last checkpoint
 	void LateUpdate () {
 		if(Health == 0)
 		{
 			transform.position = respawnPoint.position;
+			rigidbody.velocity = Vector3.zero;
 			Health = 100;
 		}
 	}

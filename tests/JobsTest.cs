@@ -193,6 +193,14 @@ public class JobsTest : Play
 		Assert.False(Of<FadeDeath>("DeathFade").stillDead);
 		Step(10, KeyCode.RightArrow);
 		Assert.True(Level.Player.transform.position.x > 0);
+		Place(8);
+		Step(1);
+		Stats.Health = 50;
+		Place(Level.Enemy.transform.position.x - 1.6f);
+		Step(70);
+		Assert.True(Of<FadeDeath>("DeathFade").stillDead);
+		Step(200);
+		Assert.Equal(8, Level.Player.transform.position.x, 2);
 	}
 
 	[Fact]
