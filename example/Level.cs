@@ -33,7 +33,8 @@ public static class Level
 		Host.Transition(boltz, "IdleCombat", "Idle", "isPunch", false);
 		Host.Transition(boltz, "Idle", "KnockbackHold", "isKnockback", true);
 		Host.Transition(boltz, "KnockbackHold", "Idle", "isKnockback", false);
-		Host.Transition(boltz, "Idle", "CheckpointStatic", "isCheckPoint", true);
+		Host.Transition(boltz, "Idle", "Checkpoint", "isCheckPoint", true);
+		Host.Transition(boltz, "Checkpoint", "CheckpointStatic", exitTime: 1);
 		Host.Transition(boltz, "CheckpointStatic", "Idle", "isCheckPoint", false);
 		model.AddComponent<BoltzAnimation>();
 		GameObject region = Make("AttackRegion", 0, 1, "PlayerAttackRegion", Player);

@@ -210,9 +210,12 @@ public class JobsTest : Play
 		Place(7);
 		Step(1);
 		Assert.True(Stats.isCheckPoint);
-		Step(1, KeyCode.RightArrow);
+		Step(30, KeyCode.RightArrow);
 		Assert.Equal(7, Level.Player.transform.position.x);
+		Assert.True(Stats.isCheckPoint);
+		Step(20, KeyCode.RightArrow);
 		Assert.False(Stats.isCheckPoint);
+		Assert.True(Level.Player.transform.position.x > 7);
 		Assert.Equal(8, Stats.respawnPoint.position.x);
 		Assert.True(Of<CheckpointGlow>("Checkpoint").Glow);
 		Step(20);
