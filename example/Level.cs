@@ -41,8 +41,8 @@ public static class Level
 		Box(region, 4, 2, true);
 		region.AddComponent<BoltzDetect>();
 
-		GameObject floor = Make("Floor", 50, -0.5f, "Floor");
-		Box(floor, 140, 1);
+		GameObject floor = Make("Floor", 60, -0.5f, "Floor");
+		Box(floor, 160, 1);
 		GameObject wall = Make("LeftWall", -7, 5, "Wall");
 		Box(wall, 1, 10);
 
@@ -54,6 +54,8 @@ public static class Level
 		move.VatRoom = Room("VatRoom", 70, 85);
 		move.cogsRoom = Room("CogRoom", 85, 105);
 		move.diagTredRoom = Room("DiagTredRoom", 105, 120);
+		move.HamsterWheelRoom = Room("HamsterWheelRoom", 120, 130);
+		move.waterfallRoom = Room("WaterfallRoom", 130, 140);
 		move.restartPoint = Room("RestartPoint", -1, 1);
 
 		// First room: sounds by the wall, a coin, a see-through wall, the tutorials and a checkpoint
@@ -169,15 +171,15 @@ public static class Level
 		Clip(bomb, "BombTick", 1);
 		bomb.AddComponent<BombDeath>();
 
-		// Engine room: crates ride to the destroyer, the cog turns, the belt scrolls under a breakable wall
+		// Engine room: crates ride to the destroyer above Boltz's reach, the cog turns, the belt scrolls under a breakable wall
 		GameObject crate = Prefab("Crate");
 		Box(crate, 1, 1);
 		crate.AddComponent<Rigidbody>().isKinematic = true;
 		WaypointLerp ride = crate.AddComponent<WaypointLerp>();
-		ride.waypoints = new[] { Make("CrateWaypoint1", 92, 3), Make("CrateWaypoint2", 100, 3) };
+		ride.waypoints = new[] { Make("CrateWaypoint1", 92, 8), Make("CrateWaypoint2", 100, 8) };
 		ride.length = 2;
-		Make("CrateSpawner", 88, 3).AddComponent<crateSpawnerScript>().CrateObject = crate.GetComponent<Rigidbody>();
-		Box(Make("Destroyer", 100, 3, "Destroyer"), 1, 1, true);
+		Make("CrateSpawner", 88, 8).AddComponent<crateSpawnerScript>().CrateObject = crate.GetComponent<Rigidbody>();
+		Box(Make("Destroyer", 100, 8, "Destroyer"), 1, 1, true);
 		GameObject cog = Make("Cog", 90, 6);
 		AnimationController turn = cog.AddComponent<AnimationController>();
 		turn.animationName = Clip(cog, "CogSpin", 2).clip;

@@ -59,6 +59,16 @@ public class PlayerRulesTest : Play
 		Step(1);
 		Assert.False(Boltz.InFirstRoom);
 		Assert.True(Boltz.InEngineRoom);
+		Place(125);
+		Step(1);
+		Assert.True(Boltz.InHamsterWheelRoom);
+		Place(135);
+		Step(1);
+		Assert.False(Boltz.InHamsterWheelRoom);
+		Assert.True(Boltz.InWaterFallRoom);
+		Place(97);
+		Step(30, KeyCode.RightArrow);
+		Assert.True(Level.Player.transform.position.x > 99);
 		Place(110);
 		Step(30);
 		Assert.True(Boltz.isDiag);
