@@ -10,7 +10,7 @@ public static class Level
 
 	public static void Load()
 	{
-		// Boltz: body, model with its animator, and the attack region that reaches either side of him
+		// Boltz: body, model with its animator, and in front of him (+z, until he turns) the attack region within his punch's reach and his fist
 		Player = Make("Player", 0, 1, "Player");
 		Box(Player, 1, 2);
 		Player.AddComponent<Rigidbody>();
@@ -38,8 +38,13 @@ public static class Level
 		Host.Transition(boltz, "CheckpointStatic", "Idle", "isCheckPoint", false);
 		model.AddComponent<BoltzAnimation>();
 		GameObject region = Make("AttackRegion", 0, 1, "PlayerAttackRegion", Player);
-		Box(region, 4, 2, true);
+		region.transform.position = new Vector3(0, 1, 1.25f);
+		Box(region, 2.5f, 2, true);
 		region.AddComponent<BoltzDetect>();
+		GameObject fist = Make("Fist", 0, 1, "BoltzPunch", Player);
+		fist.transform.position = new Vector3(0, 1, 1.25f);
+		Box(fist, 1, 1, true);
+		fist.AddComponent<Rigidbody>().isKinematic = true;
 
 		GameObject floor = Make("Floor", 60, -0.5f, "Floor");
 		Box(floor, 160, 1);
@@ -100,6 +105,7 @@ public static class Level
 		attack.coolDown = 1;
 		Enemy.AddComponent<EnemyHealth>();
 		GameObject enemyModel = Make("EnemyModel", 30, 1, parent: Enemy);
+		Box(enemyModel, 1, 2, true);
 		Animator enemyAnimator = enemyModel.AddComponent<Animator>();
 		Host.Transition(enemyAnimator, "Idle", "Punch", "isPunch", true);
 		Host.Transition(enemyAnimator, "Punch", "PunchHold", exitTime: 0.5f);

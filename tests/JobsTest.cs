@@ -113,6 +113,7 @@ public class JobsTest : Play
 	{
 		StartGame();
 		GameObject enemy = Level.Enemy;
+		Step(20, KeyCode.RightArrow);
 		for (int punch = 1; punch <= 2; punch++)
 		{
 			Place(enemy.transform.position.x - 2);

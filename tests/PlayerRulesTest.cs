@@ -86,20 +86,35 @@ public class PlayerRulesTest : Play
 	}
 
 	[Fact]
-	public void PunchHurtsOnlyAfterTheLongBashWithinReach()
+	public void PunchHurtsOnlyAfterTheLongBashWithinReachFacingTheEnemy()
 	{
 		StartGame();
 		EnemyHealth health = Level.Enemy.GetComponent<EnemyHealth>();
+		Level.Enemy.GetComponent<EnemyAttack>().enabled = false;
+		Step(20, KeyCode.LeftArrow);
+		Place(Level.Enemy.transform.position.x - 2);
+		Step(20, KeyCode.LeftControl);
+		Step(1);
+		Assert.Equal(100, health.curHealth);
+		Assert.DoesNotContain("Punch I", printed.ToString());
+		Step(60);
+		Step(20, KeyCode.RightArrow);
 		Place(Level.Enemy.transform.position.x - 2);
 		Step(5, KeyCode.LeftControl);
 		Step(1);
 		Assert.Equal(100, health.curHealth);
+		Assert.Contains("Punch I", printed.ToString());
 		Step(60);
 		Place(Level.Enemy.transform.position.x - 5);
 		Step(20, KeyCode.LeftControl);
 		Step(1);
 		Assert.Equal(100, health.curHealth);
 		Assert.False(Level.Player.GetComponent<BoltzAttack>().hittingTarget);
+		Step(60);
+		Place(Level.Enemy.transform.position.x - 2);
+		Step(20, KeyCode.LeftControl);
+		Step(1);
+		Assert.Equal(50, health.curHealth);
 	}
 
 	[Fact]

@@ -200,6 +200,7 @@ public class WorldRulesTest : Play
 
 	void Punch()
 	{
+		Step(20, KeyCode.RightArrow);
 		Place(Level.Enemy.transform.position.x - 2);
 		Step(20, KeyCode.LeftControl);
 		Step(1);

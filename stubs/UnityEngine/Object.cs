@@ -132,11 +132,11 @@ namespace UnityEngine
 
 		public Quaternion rotation = Quaternion.identity;
 
-		// A child keeps its offset from its parent; rotation does not turn it.
+		// A child's position is its parent's position plus the parent's rotation applied to its local offset.
 		public Vector3 position
 		{
-			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
-			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
+			get { return parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition; }
+			set { localPosition = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * (value - parentTransform.position); }
 		}
 
 		public Transform parent

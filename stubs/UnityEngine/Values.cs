@@ -105,6 +105,19 @@ namespace UnityEngine
 			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
 		}
 
+		public static Quaternion Inverse(Quaternion q)
+		{
+			float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
+			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
+		}
+
+		// Turns a point by the rotation: q v q⁻¹.
+		public static Vector3 operator *(Quaternion q, Vector3 v)
+		{
+			Quaternion p = q * new Quaternion(v.x, v.y, v.z, 0) * Inverse(q);
+			return new Vector3(p.x, p.y, p.z);
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
