@@ -116,9 +116,7 @@ public class JobsTest : Play
 		Step(20, KeyCode.RightArrow);
 		for (int punch = 1; punch <= 2; punch++)
 		{
-			Place(enemy.transform.position.x - 2);
-			Step(20, KeyCode.LeftControl);
-			Step(1);
+			Bash(2, 20);
 			Assert.True(Level.Player.GetComponent<BoltzAttack>().hittingTarget);
 			Step(60);
 		}

@@ -57,4 +57,12 @@ public abstract class Play : IDisposable
 		Level.Player.transform.position = new Vector3(x, y, 0);
 		Level.Player.rigidbody.velocity = Vector3.zero;
 	}
+
+	// Boltz, distance to the enemy's left, holds Ctrl for frames and lets go.
+	protected static void Bash(float distance, int frames)
+	{
+		Place(Level.Enemy.transform.position.x - distance);
+		Step(frames, KeyCode.LeftControl);
+		Step(1);
+	}
 }

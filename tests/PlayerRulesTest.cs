@@ -92,28 +92,20 @@ public class PlayerRulesTest : Play
 		EnemyHealth health = Level.Enemy.GetComponent<EnemyHealth>();
 		Level.Enemy.GetComponent<EnemyAttack>().enabled = false;
 		Step(20, KeyCode.LeftArrow);
-		Place(Level.Enemy.transform.position.x - 2);
-		Step(20, KeyCode.LeftControl);
-		Step(1);
+		Bash(2, 20);
 		Assert.Equal(100, health.curHealth);
 		Assert.DoesNotContain("Punch I", printed.ToString());
 		Step(60);
 		Step(20, KeyCode.RightArrow);
-		Place(Level.Enemy.transform.position.x - 2);
-		Step(5, KeyCode.LeftControl);
-		Step(1);
+		Bash(2, 5);
 		Assert.Equal(100, health.curHealth);
 		Assert.Contains("Punch I", printed.ToString());
 		Step(60);
-		Place(Level.Enemy.transform.position.x - 5);
-		Step(20, KeyCode.LeftControl);
-		Step(1);
+		Bash(5, 20);
 		Assert.Equal(100, health.curHealth);
 		Assert.False(Level.Player.GetComponent<BoltzAttack>().hittingTarget);
 		Step(60);
-		Place(Level.Enemy.transform.position.x - 2);
-		Step(20, KeyCode.LeftControl);
-		Step(1);
+		Bash(2, 20);
 		Assert.Equal(50, health.curHealth);
 	}
 

@@ -201,9 +201,7 @@ public class WorldRulesTest : Play
 	void Punch()
 	{
 		Step(20, KeyCode.RightArrow);
-		Place(Level.Enemy.transform.position.x - 2);
-		Step(20, KeyCode.LeftControl);
-		Step(1);
+		Bash(2, 20);
 		Assert.Contains(Host.Scene, o => o.name == "Explosion(Clone)");
 		Step(70);
 	}
