@@ -65,7 +65,8 @@ public class BoltzAttack : MonoBehaviour {
 		{
 			ParticleSystem boomInstance = Instantiate(explosion, new Vector3(target.transform.position.x, target.transform.position.y + 1, target.transform.position.z), Quaternion.identity) as ParticleSystem; //show explosion
 			hittingTarget = true;
-			// Mass drops to 1 so the force launches the enemy, then goes back to 100.
+			// Mass drops to 1 so the force launches the enemy, then goes back to its own.
+			float targetMass = target.transform.rigidbody.mass;
 			target.transform.rigidbody.mass = 1.0f;									// If the mass is to high it wont apply the force, it is useful for boss enemies
 			// Player to the right of the enemy pushes it left, otherwise right.
 			if (transform.position.x - target.transform.position.x > 0) 
@@ -76,7 +77,7 @@ public class BoltzAttack : MonoBehaviour {
 			{
 				target.transform.rigidbody.AddForce(new Vector3(attackForceX, attackForceY, 0));       	// Too low and the enemy will get kicked backwards to height of platform
 			}
-			target.transform.rigidbody.mass = 100.0f;
+			target.transform.rigidbody.mass = targetMass;
 			
 			EnemyHealth enemyHealth = (EnemyHealth)target.GetComponent("EnemyHealth");
 			// Each hit takes boltzDamage off the target's EnemyHealth, which must be on the

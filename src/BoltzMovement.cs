@@ -379,8 +379,8 @@ public class BoltzMovement : MonoBehaviour {
 		}
 
 		// Slope drift only while grounded, added on top of the step above. Moving right gives x -=
-		// 2/3 per second, so 5 - 0.67 = 4.33 net. Whenever isRight is false it pulls x by 4/3 and
-		// y by speed/8 per second (1.33 and 0.625 with defaults).
+		// 2/3 per second, so 5 - 0.67 = 4.33 net. Otherwise it pulls x by 4/3 and y by speed/8
+		// per second (1.33 and 0.625 with defaults), once.
 		if (isDiag && !isJump) {
 			if (isLeft)
 			{
@@ -389,7 +389,7 @@ public class BoltzMovement : MonoBehaviour {
 				vector.y -= movement * (speed/8) * Time.deltaTime;
 				transform.position = vector;
 			}
-			if (isRight)
+			else if (isRight)
 			{
 				Vector3 vector = transform.position;
 				vector.x -= movement * 2 * Time.deltaTime / 3;

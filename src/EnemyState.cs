@@ -58,12 +58,12 @@ public class EnemyState : MonoBehaviour {
 				float fX;														//creates a float along X axis
 				// Outside the waypoint span the enemy walks back at one unit per second before
 				// patrolling resumes.
-				if(transform.position.x > wayPoint2.position.x) 					//if gameobject x is bigger than wayPoint2 move back towards the patrol line
+				if(transform.position.x > patrolLocation.x + patrolRange) 					//if gameobject x is bigger than the right waypoint move back towards the patrol line
 				{
 					transform.Translate(-Time.deltaTime,0.0f,0.0f);
 					transform.rotation = LeftTurnSmooth();	//turns as well
 				}
-				else if(transform.position.x < wayPoint1.position.x)					//if gameobject x is smaller than wayPoint1 move forward towards the patrol line
+				else if(transform.position.x < patrolLocation.x)					//if gameobject x is smaller than the left waypoint move forward towards the patrol line
 				{
 					transform.Translate(Time.deltaTime,0.0f,0.0f);
 					transform.rotation = RightTurnSmooth();

@@ -31,9 +31,9 @@ public class FadeDeath : MonoBehaviour {
 			if(renderer.material.color.a < 255)
 			{
 			Color alpha = renderer.material.color;
-			// Alpha changes 0.05 per frame, so a full 0-to-1 fade takes 20 frames at any frame
-			// rate.
-			alpha.a += 0.05f;
+			// Alpha changes 0.05 per frame up to 1, so a full 0-to-1 fade takes 20 frames at any
+			// frame rate.
+			alpha.a = Mathf.Clamp01(alpha.a + 0.05f);
 			renderer.material.color = alpha;
 			timer += Time.deltaTime;
 			Debug.Log("UP");

@@ -36,8 +36,8 @@ public class KillPlayerPerFrame : MonoBehaviour {
 				}
 
 		
-		// Lethal windows are 1.12–2 s and 2.18–2.45 s, with a reset after 3.125 s. Between windows
-		// isKill keeps its last value.
+		// Lethal windows are 1.12–2 s and 2.18–2.45 s, with a reset after 3.125 s. From 2.14 to
+		// 2.18 s isKill keeps its last value.
 		if (typeTwo == true && animation.isPlaying) {
 			time+= Time.deltaTime;
 			if(time > 1.12f && time < 2f)
@@ -45,7 +45,7 @@ public class KillPlayerPerFrame : MonoBehaviour {
 				isKill = true;
 			}
 			
-			if(time > 2f && time < 2.14f)
+			if((time > 2f && time < 2.14f) || time >= 2.45f)
 			{
 				isKill = false;
 			}

@@ -128,12 +128,15 @@ public class JobsTest : Play
 	[Fact]
 	public void Enemy()
 	{
+		// The second waypoint may stand left of the first.
+		Find("EnemyWaypoint1").transform.position = new Vector3(33, 1, 0);
+		Find("EnemyWaypoint2").transform.position = new Vector3(27, 1, 0);
 		StartGame();
 		EnemyState state = Level.Enemy.GetComponent<EnemyState>();
 		Assert.Equal(EnemyState.enemyState.patrol, state.currentState);
 		float x = Level.Enemy.transform.position.x;
-		Step(10);
-		Assert.NotEqual(x, Level.Enemy.transform.position.x);
+		Step(60);
+		Assert.True(Level.Enemy.transform.position.x - x > 0.5f);
 		Place(Level.Enemy.transform.position.x - 4);
 		Step(2);
 		Assert.Equal(EnemyState.enemyState.chase, state.currentState);

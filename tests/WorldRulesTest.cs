@@ -57,8 +57,8 @@ public class WorldRulesTest : Play
 		}
 		stomper.typeOne = false;
 		stomper.typeTwo = true;
-		times = new[] { 1.5f, 2.05f, 2.2f, 2.15f, 3.2f };
-		kills = new[] { true, false, true, true, false };
+		times = new[] { 1.5f, 2.05f, 2.2f, 2.15f, 2.5f, 3.2f };
+		kills = new[] { true, false, true, true, false, false };
 		for (int i = 0; i < times.Length; i++)
 		{
 			stomper.time = times[i];
@@ -147,12 +147,12 @@ public class WorldRulesTest : Play
 		Stats.Health = 0;
 		Step(30);
 		Assert.True(fade.fadeSwitch);
-		Assert.True(fade.GetComponent<Renderer>().material.color.a > 0.5f);
+		Assert.Equal(1, fade.GetComponent<Renderer>().material.color.a);
 		Assert.False(Of<Renderer>("DeadScreen").enabled);
 		Step(40);
 		Assert.False(fade.fadeSwitch);
 		Assert.True(fade.stillDead);
-		Step(100);
+		Step(20);
 		Assert.False(fade.stillDead);
 		Assert.True(Of<Renderer>("DeadScreen").enabled);
 	}

@@ -143,7 +143,7 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float PingPong(float t, float length) { t %= 2 * length; return length - Math.Abs(t - length); }
-		internal static float Clamp01(float t) { return Math.Max(0, Math.Min(1, t)); }
+		public static float Clamp01(float t) { return Math.Max(0, Math.Min(1, t)); }
 	}
 
 	public struct Ray
