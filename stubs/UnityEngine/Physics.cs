@@ -133,9 +133,9 @@ namespace UnityEngine
 			hit = new RaycastHit();
 			Vector3 d = direction.normalized;
 			float best = float.MaxValue;
+			float[] o = { origin.x, origin.y, origin.z }, v = { d.x, d.y, d.z };
 			foreach (Collider c in Colliders())
 			{
-				float[] o = { origin.x, origin.y, origin.z }, v = { d.x, d.y, d.z };
 				float[] lo = { c.min.x, c.min.y, c.min.z }, hi = { c.max.x, c.max.y, c.max.z };
 				float enter = float.MinValue, exit = float.MaxValue;
 				bool inside = true, miss = false;
