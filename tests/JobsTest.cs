@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -173,11 +172,10 @@ public class JobsTest : Play
 	{
 		StartGame();
 		Step(1);
-		Assert.All(Enumerable.Range(1, 4), i => Assert.Equal("FullHealth", Of<Renderer>("Health" + i).material.name));
+		Assert.All(HealthIcons(), name => Assert.Equal("FullHealth", name));
 		Stats.Health = 50;
 		Step(1);
-		string[] shown = Enumerable.Range(1, 4).Select(i => Of<Renderer>("Health" + i).material.name).ToArray();
-		Assert.Equal(new[] { "FullHealth", "FullHealth", "EmptyHealth", "EmptyHealth" }, shown);
+		Assert.Equal(new[] { "FullHealth", "FullHealth", "EmptyHealth", "EmptyHealth" }, HealthIcons());
 	}
 
 	[Fact]

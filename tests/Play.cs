@@ -52,6 +52,9 @@ public abstract class Play : IDisposable
 	protected static BoltzMovement Boltz { get { return Level.Player.GetComponent<BoltzMovement>(); } }
 	protected static UIStateHandler UI { get { return Level.UIState.GetComponent<UIStateHandler>(); } }
 
+	// The materials that the four health icons show, Health1 first.
+	protected static string[] HealthIcons() { return Enumerable.Range(1, 4).Select(i => Of<Renderer>("Health" + i).material.name).ToArray(); }
+
 	protected static void Place(float x, float y = 1)
 	{
 		Level.Player.transform.position = new Vector3(x, y, 0);

@@ -135,7 +135,7 @@ public class WorldRulesTest : Play
 		{
 			Stats.Health = healths[h];
 			Step(1);
-			Assert.Equal(icons[h], Enumerable.Range(1, 4).Select(i => Of<Renderer>("Health" + i).material.name).ToArray());
+			Assert.Equal(icons[h], HealthIcons());
 		}
 	}
 
