@@ -63,7 +63,7 @@ public class BoltzAttack : MonoBehaviour {
 		// BoltzAnimation.
 		if (targetDistance < attackDistance && isEnemyFront && isPunching)                														// if enemy distance is less than attack distance
 		{
-			ParticleSystem boomInstance = Instantiate(explosion, new Vector3(target.transform.position.x, target.transform.position.y + 1, target.transform.position.z), Quaternion.identity) as ParticleSystem; //show explosion
+			Instantiate(explosion, new Vector3(target.transform.position.x, target.transform.position.y + 1, target.transform.position.z), Quaternion.identity); //show explosion
 			hittingTarget = true;
 			// Mass drops to 1 so the force launches the enemy, then goes back to its own.
 			float targetMass = target.transform.rigidbody.mass;

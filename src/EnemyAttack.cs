@@ -62,7 +62,7 @@ public class EnemyAttack : MonoBehaviour
 		if (targetDistance <= attackDistance && reduceTargetHealth)			// Same as the BoltzAttack script but for lesser damage
 		{
 				
-			ParticleSystem boomInstance = Instantiate(explosion, new Vector3(target.transform.position.x, target.transform.position.y + 1, target.transform.position.z), Quaternion.identity) as ParticleSystem; //show explosion
+			Instantiate(explosion, new Vector3(target.transform.position.x, target.transform.position.y + 1, target.transform.position.z), Quaternion.identity); //show explosion
 			// Mass drops to 1 for the push and is restored to 100, so the same force gives a large
 			// launch.
 			target.transform.rigidbody.mass = 1.0f;		// Need to change the mass to be able to apply this force

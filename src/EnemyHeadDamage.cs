@@ -24,7 +24,7 @@ public class EnemyHeadDamage : MonoBehaviour
 		// jumping, so only a stomp kills.
 		if(other.name == "Player" && GameObject.FindGameObjectWithTag("Player").GetComponent<BoltzMovement>().isJump == true) 
 		{	
-			ParticleSystem boomInstance = Instantiate(explosion, new Vector3(target.transform.position.x, target.transform.position.y + 1, target.transform.position.z), Quaternion.identity) as ParticleSystem;
+			Instantiate(explosion, new Vector3(target.transform.position.x, target.transform.position.y + 1, target.transform.position.z), Quaternion.identity);
 			// Zero health makes EnemyState switch to death on its next update.
 			transform.parent.GetComponent<EnemyHealth>().curHealth = 0;          // kill enemy
 

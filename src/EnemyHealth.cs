@@ -25,7 +25,6 @@ public class EnemyHealth : MonoBehaviour
 	
 	void OnGUI()
 	{
-		EnemyAttack ea = (EnemyAttack)GetComponent("EnemyAttack"); //get the enemy attack script of the current enemy
 	}
 	
 	public void AdjustCurrentHealth(int adj)
@@ -43,7 +42,7 @@ public class EnemyHealth : MonoBehaviour
 			maxHealth = 1;
 		
 		// Example: on an 800-pixel-wide screen with 50 of 100 health, the bar is 400 * 0.5 = 200.
-		healthBarLength = (Screen.width / 2) * ((float)curHealth / (float)maxHealth); 	// Calculates the length of the health bar
+		healthBarLength = (Screen.width / 2) * ((float)curHealth / maxHealth); 	// Calculates the length of the health bar
 		
 		
 		

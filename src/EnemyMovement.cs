@@ -133,7 +133,6 @@ public class EnemyMovement : MonoBehaviour
 	float FindTargetDistance(Transform targetTransform)		//find distance between target and the player
 	{
 		// Measures to targetPlayer, not to the transform passed in.
-		float dist = Vector3.Distance(targetPlayer.transform.position, transform.position);
-		return dist;
+		return Vector3.Distance(targetPlayer.transform.position, transform.position);
 	}
 }

@@ -92,7 +92,7 @@ public class EnemyState : MonoBehaviour {
 			case enemyState.death:
 				//remove the number 0 gameobject from the array
 				player.GetComponent<BoltzTargeting>().targets.RemoveAt(0);
-				ParticleSystem boomInstance = Instantiate(explosion, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity) as ParticleSystem; //show explosion
+				Instantiate(explosion, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity); //show explosion
 				// Destroyed the same frame the death state is seen, so this case runs only once.
 				Destroy(gameObject); 	// instant death
 				break;

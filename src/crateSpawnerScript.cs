@@ -19,7 +19,7 @@ public class crateSpawnerScript : MonoBehaviour {
         }
         else
         {
-            Rigidbody LavaCopy = Instantiate(CrateObject, transform.position, transform.rotation) as Rigidbody;
+            Instantiate(CrateObject, transform.position, transform.rotation);
             Timer = 0.0f;
         }
 	}

@@ -26,10 +26,7 @@ public class lavaVatScript : MonoBehaviour {
 
         if (playing)
         {
-            Vector3 transfrom = transform.position; 
-            transfrom.y = transform.position.y + 3;
-            // The spawn uses the pos field, not the transform-based value computed above.
-            Rigidbody LavaCopy = Instantiate(lavaObject, pos, lavaObject.transform.rotation) as Rigidbody;
+            Instantiate(lavaObject, pos, lavaObject.transform.rotation);
             playing = false;
         }
 
