@@ -257,7 +257,7 @@ public class BoltzMovement : MonoBehaviour {
 	void Movement()
 	{
 
-		Vector3 torwards;
+		Vector3 towards;
 		// raycast to check infront of (boltz) characters collider capsule. not in the center
 		Ray ray= new Ray(new Vector3(transform.position.x , transform.position.y +2 , transform.position.z), new Vector3(0,0,0));
 		RaycastHit hit;
@@ -269,12 +269,12 @@ public class BoltzMovement : MonoBehaviour {
 			// rotation checking
 			
 			Quaternion rotDir = Quaternion.LookRotation (new Vector3 (-1, 0, 0));
-			torwards = rotDir.eulerAngles;
-			torwards.x = 0;
-			torwards.z = 0;
+			towards = rotDir.eulerAngles;
+			towards.x = 0;
+			towards.z = 0;
 			// The turn covers deltaTime * speed * 2 of the remaining angle each frame, e.g. 0.016
 			// * 5 * 2 = 0.16 at 60 fps.
-			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(torwards), Time.deltaTime * speed * 2);
+			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(towards), Time.deltaTime * speed * 2);
 			
 			// Assigns new positon for Raycast to fire
 			ray.direction = new Vector3(-2, 0,0);
@@ -329,10 +329,10 @@ public class BoltzMovement : MonoBehaviour {
 			// rotation checking
 			
 			Quaternion rotDirRight = Quaternion.LookRotation (new Vector3 (1, 0, 0));
-			torwards = rotDirRight.eulerAngles;
-			torwards.x = 0;
-			torwards.z = 0;
-			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(torwards), Time.deltaTime * speed * 2);
+			towards = rotDirRight.eulerAngles;
+			towards.x = 0;
+			towards.z = 0;
+			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(towards), Time.deltaTime * speed * 2);
 			
 			// Assigns new positon for Raycast to fire
 			ray.direction = new Vector3(2, 0,0);

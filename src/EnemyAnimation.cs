@@ -59,12 +59,12 @@ public class EnemyAnimation : MonoBehaviour
 		// state.
 		currentBaseState = anim.GetCurrentAnimatorStateInfo(0);
 		
-		// Id feeds the Speed parameter: 1 walks for patrol and chase, 0 stands still for attack.
-		float Id = 0;
+		// speed feeds the animator's Speed parameter: 1 walks for patrol and chase, 0 stands still for attack.
+		float speed = 0;
 		
 		if (enemyState.currentState == EnemyState.enemyState.patrol)  
 		{
-			Id = 1;
+			speed = 1;
 		}
 	
 		else if(enemyMovement.currentDirection == EnemyMovement.direction.leftFacing && enemyState.currentState == EnemyState.enemyState.chase)	// Turn the correct way
@@ -72,18 +72,18 @@ public class EnemyAnimation : MonoBehaviour
 			anim.SetBool("isPunch", false);
 			
 			playerAnim.SetBool("isKnockback", false);
-			Id = 1;
+			speed = 1;
 		}
 		else if(enemyMovement.currentDirection == EnemyMovement.direction.rightFacing && enemyState.currentState == EnemyState.enemyState.chase)
 		{
 			anim.SetBool("isPunch", false);
 			playerAnim.SetBool("isKnockback", false);
-			Id = 1;
+			speed = 1;
 		}
 		else if(enemyState.currentState == EnemyState.enemyState.attack)
 		{
 			anim.SetBool("isPunch", true);						// Punch the player
-			Id = 0;
+			speed = 0;
 		}
 		else
 		{
@@ -106,7 +106,7 @@ public class EnemyAnimation : MonoBehaviour
 		
 
 		// Set animation values
-		anim.SetFloat("Speed", Id);
+		anim.SetFloat("Speed", speed);
 		anim.speed = animSpeed;									
 
 		// Read again after setting parameters so the punch and death checks use the latest state.
