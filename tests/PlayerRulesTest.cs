@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules that Boltz's jobs rest on: health, jumping, walls and triggers, punching and targeting.
+// The rules that Boltz's moves rest on: health, jumping, walls and triggers, punching and targeting.
 public class PlayerRulesTest : Play
 {
 	[Fact]

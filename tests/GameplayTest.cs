@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// One test for each job of the game, played through the start's level.
-public class JobsTest : Play
+// One test for each part of the game, played through the start's level.
+public class GameplayTest : Play
 {
 	[Fact]
 	public void Menu()
