@@ -56,9 +56,8 @@ namespace UnityEngine
 
 		static bool Detects(Collider c) { Rigidbody r = c.GetComponent<Rigidbody>(); return r == null || r.detectCollisions; }
 
-		static bool Touching(Collider a, Collider b)
+		static bool Touching(Vector3 p, Vector3 q, Vector3 r, Vector3 s)
 		{
-			Vector3 p = a.min, q = a.max, r = b.min, s = b.max;
 			return p.x <= s.x + Touch && r.x <= q.x + Touch && p.y <= s.y + Touch && r.y <= q.y + Touch && p.z <= s.z + Touch && r.z <= q.z + Touch;
 		}
 
@@ -91,14 +90,15 @@ namespace UnityEngine
 		// Contacts between boxes of different trees where one object has a rigidbody: Enter, Stay, Exit.
 		internal static void Contact()
 		{
-			List<Collider> all = Colliders().Where(Detects).ToList();
+			// Each box, its tree and whether its object has a rigidbody, read once and not once for each pair.
+			var all = Colliders().Where(Detects).Select(c => (collider: c, min: c.min, max: c.max, root: c.transform.root, body: c.GetComponent<Rigidbody>() != null)).ToList();
 			var now = new Dictionary<(Collider, Collider), bool>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
-					Collider a = all[i], b = all[j];
-					if (a.transform.root == b.transform.root || (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null)) continue;
-					if (Touching(a, b)) now[(a, b)] = a.isTrigger || b.isTrigger;
+					var a = all[i]; var b = all[j];
+					if (a.root == b.root || (!a.body && !b.body)) continue;
+					if (Touching(a.min, a.max, b.min, b.max)) now[(a.collider, b.collider)] = a.collider.isTrigger || b.collider.isTrigger;
 				}
 			foreach (var pair in now)
 				Message(pair.Key, pair.Value, contacts.ContainsKey(pair.Key) ? "Stay" : "Enter");
@@ -136,7 +136,8 @@ namespace UnityEngine
 			float[] o = { origin.x, origin.y, origin.z }, v = { d.x, d.y, d.z };
 			foreach (Collider c in Colliders())
 			{
-				float[] lo = { c.min.x, c.min.y, c.min.z }, hi = { c.max.x, c.max.y, c.max.z };
+				Vector3 min = c.min, max = c.max;
+				float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
 				float enter = float.MinValue, exit = float.MaxValue;
 				bool inside = true, miss = false;
 				for (int k = 0; k < 3; k++)
