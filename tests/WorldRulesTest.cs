@@ -25,7 +25,6 @@ public class WorldRulesTest : Play
 		Find("CombatArea").transform.position = new Vector3(0, -50, 0);
 		Step(1);
 		Assert.Equal(EnemyState.enemyState.patrol, EnemyAt(7));
-		float x = Level.Enemy.transform.position.x;
 		Assert.Equal(EnemyState.enemyState.patrol, EnemyAt(4));
 		Assert.NotEqual(EnemyState.enemyState.attack, EnemyAt(1.6f));
 	}
@@ -46,25 +45,21 @@ public class WorldRulesTest : Play
 	public void StomperKillsOnlyInItsWindows()
 	{
 		KillPlayerPerFrame stomper = Of<KillPlayerPerFrame>("Stomper");
-		Step(1);
-		float[] times = { 1.2f, 2.46f, 1.0f };
-		bool[] kills = { true, false, false };
-		for (int i = 0; i < times.Length; i++)
+		// Each time in turn, one frame on, gives the matching isKill.
+		void Kills(float[] times, bool[] kills)
 		{
-			stomper.time = times[i];
-			Step(1);
-			Assert.Equal(kills[i], stomper.isKill);
+			for (int i = 0; i < times.Length; i++)
+			{
+				stomper.time = times[i];
+				Step(1);
+				Assert.Equal(kills[i], stomper.isKill);
+			}
 		}
+		Step(1);
+		Kills(new[] { 1.2f, 2.46f, 1.0f }, new[] { true, false, false });
 		stomper.typeOne = false;
 		stomper.typeTwo = true;
-		times = new[] { 1.5f, 2.05f, 2.2f, 2.15f, 2.5f, 3.2f };
-		kills = new[] { true, false, true, true, false, false };
-		for (int i = 0; i < times.Length; i++)
-		{
-			stomper.time = times[i];
-			Step(1);
-			Assert.Equal(kills[i], stomper.isKill);
-		}
+		Kills(new[] { 1.5f, 2.05f, 2.2f, 2.15f, 2.5f, 3.2f }, new[] { true, false, true, true, false, false });
 		Assert.Equal(0, stomper.time);
 		StartGame();
 		stomper.isKill = false;
